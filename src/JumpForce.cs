@@ -41,9 +41,8 @@ public class JumpForce : MonoBehaviour
         Debug.Log("Prob Number = " + prob);
 
         
-        // random is 1 to 100, so the redirect happens for 79 of 100 values at prob 80 and for 19
-        // at prob 20.
-        if (random < prob)
+        // random is 1 to 100, so the redirect happens for prob of 100 values.
+        if (random <= prob)
         {
           // Integer Random.Range excludes the upper bound, giving 1 to 4.
           int ranNumber = Random.Range(1, 5);
@@ -52,64 +51,64 @@ public class JumpForce : MonoBehaviour
           {
               case JumpDirection.UPPER_LEFT:
                   if (ranNumber == 1) MyBall.instance.jumpDir = JumpDirection.LEFT;
-                  if (ranNumber == 2) MyBall.instance.jumpDir = JumpDirection.STREIGHT;
-                  if (ranNumber == 3) MyBall.instance.jumpDir = JumpDirection.RIGHT;
+                  else if (ranNumber == 2) MyBall.instance.jumpDir = JumpDirection.STREIGHT;
+                  else if (ranNumber == 3) MyBall.instance.jumpDir = JumpDirection.RIGHT;
                   else MyBall.instance.jumpDir = JumpDirection.BOTTOM_LEFT;
                   break;
 
               case JumpDirection.LEFT:
                   if (ranNumber == 1) MyBall.instance.jumpDir = JumpDirection.UPPER_LEFT;
-                  if (ranNumber == 2) MyBall.instance.jumpDir = JumpDirection.RIGHT;
-                  if (ranNumber == 3) MyBall.instance.jumpDir = JumpDirection.BOTTOM_RIGHT;
+                  else if (ranNumber == 2) MyBall.instance.jumpDir = JumpDirection.RIGHT;
+                  else if (ranNumber == 3) MyBall.instance.jumpDir = JumpDirection.BOTTOM_RIGHT;
                   else MyBall.instance.jumpDir = JumpDirection.BOTTOM_LEFT;
                   break;
 
               case JumpDirection.BOTTOM_LEFT:
                   if (ranNumber == 1) MyBall.instance.jumpDir = JumpDirection.UPPER_LEFT;
-                  if (ranNumber == 2) MyBall.instance.jumpDir = JumpDirection.LEFT;
-                  if (ranNumber == 3) MyBall.instance.jumpDir = JumpDirection.RIGHT;
+                  else if (ranNumber == 2) MyBall.instance.jumpDir = JumpDirection.LEFT;
+                  else if (ranNumber == 3) MyBall.instance.jumpDir = JumpDirection.RIGHT;
                   else MyBall.instance.jumpDir = JumpDirection.Up;
                   break;
 
               case JumpDirection.Up:
                   if (ranNumber == 1) MyBall.instance.jumpDir = JumpDirection.STREIGHT;
-                  if (ranNumber == 2) MyBall.instance.jumpDir = JumpDirection.LEFT;
-                  if (ranNumber == 3) MyBall.instance.jumpDir = JumpDirection.RIGHT;
+                  else if (ranNumber == 2) MyBall.instance.jumpDir = JumpDirection.LEFT;
+                  else if (ranNumber == 3) MyBall.instance.jumpDir = JumpDirection.RIGHT;
                   else MyBall.instance.jumpDir = JumpDirection.BOTTOM;
                   break;
 
               case JumpDirection.STREIGHT:
                   if (ranNumber == 1) MyBall.instance.jumpDir = JumpDirection.BOTTOM;
-                  if (ranNumber == 2) MyBall.instance.jumpDir = JumpDirection.LEFT;
-                  if (ranNumber == 3) MyBall.instance.jumpDir = JumpDirection.UPPER_RIGHT;
+                  else if (ranNumber == 2) MyBall.instance.jumpDir = JumpDirection.LEFT;
+                  else if (ranNumber == 3) MyBall.instance.jumpDir = JumpDirection.UPPER_RIGHT;
                   else MyBall.instance.jumpDir = JumpDirection.RIGHT;
                   break;
 
               case JumpDirection.BOTTOM:
                  if(ranNumber == 1) MyBall.instance.jumpDir = JumpDirection.BOTTOM_RIGHT;
-                 if (ranNumber == 2) MyBall.instance.jumpDir = JumpDirection.LEFT;
-                 if (ranNumber == 3) MyBall.instance.jumpDir = JumpDirection.BOTTOM_LEFT;
+                 else if (ranNumber == 2) MyBall.instance.jumpDir = JumpDirection.LEFT;
+                 else if (ranNumber == 3) MyBall.instance.jumpDir = JumpDirection.BOTTOM_LEFT;
                  else MyBall.instance.jumpDir = JumpDirection.Up;
                  break;
 
               case JumpDirection.UPPER_RIGHT:
                  if(ranNumber == 1) MyBall.instance.jumpDir = JumpDirection.RIGHT;
-                 if(ranNumber == 2) MyBall.instance.jumpDir = JumpDirection.LEFT;
-                 if(ranNumber == 3) MyBall.instance.jumpDir = JumpDirection.BOTTOM_RIGHT;
+                 else if(ranNumber == 2) MyBall.instance.jumpDir = JumpDirection.LEFT;
+                 else if(ranNumber == 3) MyBall.instance.jumpDir = JumpDirection.BOTTOM_RIGHT;
                  else MyBall.instance.jumpDir = JumpDirection.BOTTOM_LEFT;
                  break;
 
               case JumpDirection.RIGHT:
                  if(ranNumber == 1) MyBall.instance.jumpDir = JumpDirection.UPPER_RIGHT;
-                 if(ranNumber == 2) MyBall.instance.jumpDir = JumpDirection.LEFT;
-                 if (ranNumber == 3) MyBall.instance.jumpDir = JumpDirection.UPPER_RIGHT;
+                 else if(ranNumber == 2) MyBall.instance.jumpDir = JumpDirection.LEFT;
+                 else if (ranNumber == 3) MyBall.instance.jumpDir = JumpDirection.UPPER_RIGHT;
                  else MyBall.instance.jumpDir = JumpDirection.BOTTOM_RIGHT;
                  break;
               
               case JumpDirection.BOTTOM_RIGHT:
                  if (ranNumber == 1) MyBall.instance.jumpDir = JumpDirection.RIGHT;
-                 if (ranNumber == 2) MyBall.instance.jumpDir = JumpDirection.LEFT;
-                 if (ranNumber == 3) MyBall.instance.jumpDir = JumpDirection.RIGHT;
+                 else if (ranNumber == 2) MyBall.instance.jumpDir = JumpDirection.LEFT;
+                 else if (ranNumber == 3) MyBall.instance.jumpDir = JumpDirection.RIGHT;
                  else MyBall.instance.jumpDir = JumpDirection.UPPER_RIGHT;
                  break;
           }

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using GooglePlayGames;
 using UnityEngine;
 using Xunit;
@@ -91,5 +93,40 @@ public class GameTests
 
         ball.SendMessage("OnCollisionEnter", new Collision { collider = GameObject.Find("Respawn").GetComponent<Collider>() });
         Assert.Null(GameObject.Find("Ball"));
+    }
+
+    // The dives KeeperProgression leaves from UPPER_LEFT, one a call.
+    static List<JumpDirection> Dives(int calls)
+    {
+        List<JumpDirection> dives = new List<JumpDirection>();
+        for (int i = 0; i < calls; i++)
+        {
+            MyBall.instance.jumpDir = JumpDirection.UPPER_LEFT;
+            JumpForce.instance.KeeperProgression();
+            dives.Add(MyBall.instance.jumpDir);
+        }
+        return dives;
+    }
+
+    [Fact]
+    public void KeeperChangesDiveToEachOfFourOthers()
+    {
+        UnityEngine.Random.seed = 1;
+        Program.Send(level, "Start");
+        JumpDirection[] expected = { JumpDirection.UPPER_LEFT, JumpDirection.LEFT, JumpDirection.BOTTOM_LEFT, JumpDirection.RIGHT, JumpDirection.STREIGHT };
+        Assert.Equal(expected, Dives(200).Distinct().OrderBy(d => d));
+    }
+
+    [Fact]
+    public void KeeperChangeChanceFallsToItsFloor()
+    {
+        UnityEngine.Random.seed = 1;
+        Program.Send(level, "Start");
+        MyBall.instance.playerGoalCounter = 1;
+        Assert.InRange(Dives(1000).Count(d => d != JumpDirection.UPPER_LEFT), 760, 840);
+        // Each call at a multiple of three goals lowers the chance: 60, 40, then held at 20.
+        MyBall.instance.playerGoalCounter = 3;
+        Dives(3);
+        Assert.InRange(Dives(1000).Count(d => d != JumpDirection.UPPER_LEFT), 160, 240);
     }
 }
