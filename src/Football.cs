@@ -28,7 +28,7 @@ public class Football : MonoBehaviour {
     }
     private void ShootOut()
     {
-        football.rigidbody.AddForce(location1.position * force);
+        football.rigidbody.AddForce((location1.position - football.transform.position) * force);
     }
 
 }

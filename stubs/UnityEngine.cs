@@ -18,6 +18,7 @@ public struct Vector3
     public float this[int i] { get { return i == 0 ? x : i == 1 ? y : z; } }
     public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
     public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
+    public static Vector3 operator -(Vector3 a, Vector3 b) { return a + -b; }
     public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
     public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 }

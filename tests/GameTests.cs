@@ -64,6 +64,8 @@ public class GameTests
     {
         GameObject ball = GameObject.Find("Ball");
         Transform arrow = GameObject.Find("Arrow").transform;
+        // The arrow sits on the ball, one metre short of the world origin.
+        ball.transform.localPosition = arrow.localPosition = new Vector3(0, 0, -1);
         Time.timeScale = 0;
         Program.Send(level, "Start");
         Assert.Equal(1f, Time.timeScale);
