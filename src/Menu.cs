@@ -6,10 +6,6 @@ using GooglePlayGames.BasicApi;
 
 public class Menu : MonoBehaviour {
 
-  static System.Action<bool> da;
-
-  static System.Action<bool> db;
-
 	// Use this for initialization
 	void Start () {
         // Activate must run before Authenticate and before the casts in Score, which need
